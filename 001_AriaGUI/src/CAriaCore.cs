@@ -3,18 +3,6 @@ using System.Runtime.InteropServices;
 
 namespace AriaGUI
 {
-    internal delegate void StatusOnlineDelegate();
-    internal delegate void StatusfflineDelegate(int a_Status);
-    internal delegate void StartSyncDelegate();
-    internal delegate void StopSyncDelegate(int a_Error);
-    internal delegate void StartCableSyncDelegate();
-    internal delegate void StopCableSyncDelegate();
-    internal delegate void StartScanDelegate();
-    internal delegate void StopScanDelegate(int a_Status);
-    internal delegate void SignInEventDelegate(bool a_NewUser);
-    internal delegate void SignOutEventDelegate();
-    internal delegate void RegisterEventDelegate();
-
     internal static class CAriaCoreApi
     {
         /// <summary>

@@ -244,7 +244,7 @@ namespace AriaGUI
             string s_chrDriveLetter = String.Empty;
 
             // The dialog reopens until the user cancels or picks a path that starts with a letter
-            // a–z. For example, "D:\Music" gives "d" and is accepted, while a UNC path starting
+            // a–z, or with the root "/" of a system without drive letters. For example, "D:\Music" gives "d" and is accepted, while a UNC path starting
             // with '\' is rejected.
             do
             {
@@ -267,10 +267,10 @@ namespace AriaGUI
 
                     s_driveInfo = null;
 
-                    // only accept a standard alphabetical drive letter
+                    // only accept a standard alphabetical drive letter, or the root of a system without them
 
                     if (s_chrDriveLetter.Length > 0
-                         && s_chrDriveLetter.ToCharArray()[0] >= 'a' && s_chrDriveLetter.ToCharArray()[0] <= 'z')
+                         && ((s_chrDriveLetter.ToCharArray()[0] >= 'a' && s_chrDriveLetter.ToCharArray()[0] <= 'z') || s_chrDriveLetter == "/"))
                     {
                         s_driveInfo = new DriveInfo(s_chrDriveLetter);
                     }

@@ -850,8 +850,9 @@ namespace AriaGUI
             DriveInfo di = null;
             string sz_drive = string.Empty;
 
-            // The folder dialog is reopened until the chosen path starts with a letter a–z or the
-            // user cancels. For example, "D:\Music" gives "d" and is accepted, while
+            // The folder dialog is reopened until the chosen path starts with a letter a–z (or, on a
+            // system without drive letters, the root "/") or the user cancels. For example,
+            // "D:\Music" gives "d" and is accepted, while
             // "\\server\music" starts with '\' and is rejected. An empty SelectedPath makes
             // Substring throw; this is caught and rejected the same way.
             do
@@ -871,7 +872,7 @@ namespace AriaGUI
 
                     di = null;
 
-                    if (sz_drive.Length > 0 && sz_drive.ToCharArray()[0] >= 'a' && sz_drive.ToCharArray()[0] <= 'z')
+                    if (sz_drive.Length > 0 && ((sz_drive.ToCharArray()[0] >= 'a' && sz_drive.ToCharArray()[0] <= 'z') || sz_drive == "/"))
                     {
                         di = new DriveInfo(sz_drive);
                     }
