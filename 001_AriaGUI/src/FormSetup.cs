@@ -190,8 +190,10 @@ namespace AriaGUI
         {
             if (CSettings.IsInitialized)
             {
-                Hide();
+                // ShowInTaskbar recreates the window handle; changed after Hide, Mono maps the new
+                // window again, so it is changed first.
                 ShowInTaskbar = false;
+                Hide();
                 MenuItemPreference.Enabled = true;
                 WindowState = FormWindowState.Minimized;
             }
