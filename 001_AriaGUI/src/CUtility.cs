@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.Security.Cryptography;
 using System.Text;
@@ -48,7 +49,8 @@ namespace AriaGUI
         private static readonly Regex EMAIL_PATTERN = new Regex(@"^[^@\s]+@[^@\s]+\.[^@\s]+$");
 
         /// <summary>
-        /// Opens the page in the user's browser. A machine with no browser leaves the link unopened.
+        /// Opens the page in the user's browser. Where the system has no handler for links, the
+        /// desktop's opener (xdg-open) is asked; a machine with neither leaves the link unopened.
         /// </summary>
         internal static void OpenLink(string url)
         {
@@ -56,8 +58,15 @@ namespace AriaGUI
             {
                 Process.Start(url);
             }
-            catch (Exception)
+            catch (Win32Exception)
             {
+                try
+                {
+                    Process.Start("xdg-open", "\"" + url + "\"");
+                }
+                catch (Win32Exception)
+                {
+                }
             }
         }
 
