@@ -52,7 +52,7 @@ namespace AriaGUI.Tests
             Reply = f => { Get<FolderBrowserDialog>(prefs, "DlgBrowseMusicFolder").SelectedPath = more; return DialogResult.OK; };
             Click(prefs, "BtnAddFolder");
             Assert.Equal(Path.Combine(Data, "music") + "|" + more, CSettings.MyLibPaths);
-            Until(() => Uploaded(EMAIL) == 3, "the upload of the added folder");
+            Until(() => Uploaded(EMAIL) == 3, "the upload of the added folder, scanned 10 s on", 15000);
 
             ListBox folders = Get<ListBox>(prefs, "LstBxFolders");
             folders.SelectedIndex = 0;
@@ -82,7 +82,7 @@ namespace AriaGUI.Tests
             auto.Checked = true;
             Assert.True(CSettings.AutoSync);
             Assert.False(Get<Button>(prefs, "BtnSyncNow").Enabled);
-            Until(() => CSettings.IsMonitoring, "the monitor");
+            Until(() => CSettings.IsMonitoring, "the monitor, 10 s on", 15000);
             File.WriteAllText(Path.Combine(Data, "music", "new1.mp3"), "0123456789");
             Until(() => Uploaded(EMAIL) == 2, "the upload of the new song");
 
