@@ -248,11 +248,13 @@ namespace AriaGUI.Tests
             Until(() => CSettings.NetStatus == NET_STATUS.ONLINE && Uploaded(EMAIL) == songs && CSettings.UploadedSongs == songs, "the first upload");
         }
 
-        protected FormPreference Preferences()
+        protected FormPreference Preferences(int tab = 0)
         {
             Click(Setup, "MenuItemPreference");
+            FormPreference prefs = Get<FormPreference>(Setup, "preferences");
+            Get<TabControl>(prefs, "TabCtrlPreference").SelectedIndex = tab;
             Pump(100);
-            return Get<FormPreference>(Setup, "preferences");
+            return prefs;
         }
 
         protected static readonly Type MsgType = typeof(Form).Assembly.GetType("System.Windows.Forms.Msg");

@@ -8,20 +8,12 @@ namespace AriaGUI.Tests
 {
     public class PreferenceTests : AppTest
     {
-        private FormPreference Open(int tab)
-        {
-            FormPreference prefs = Preferences();
-            Get<TabControl>(prefs, "TabCtrlPreference").SelectedIndex = tab;
-            Pump(100);
-            return prefs;
-        }
-
         [Fact]
         public void TurningASourceOffAsksFirstAndCancelRestoresIt()
         {
             SetUp(1);
             CSettings.UseWMPLib = true;
-            FormPreference prefs = Open(0);
+            FormPreference prefs = Preferences(0);
             CheckBox wmp = Get<CheckBox>(prefs, "ChkBxWMPSync");
             Assert.True(wmp.Checked);
 
@@ -47,7 +39,7 @@ namespace AriaGUI.Tests
         public void FoldersAreAddedAndRemovedAndUploaded()
         {
             SetUp(1);
-            FormPreference prefs = Open(0);
+            FormPreference prefs = Preferences(0);
             string more = Songs("more", 2);
             Reply = f => { Get<FolderBrowserDialog>(prefs, "DlgBrowseMusicFolder").SelectedPath = more; return DialogResult.OK; };
             Click(prefs, "BtnAddFolder");
@@ -66,7 +58,7 @@ namespace AriaGUI.Tests
         public void TheEditListLinkOpensTheUploadEditorWithASessionToken()
         {
             SetUp(1);
-            FormPreference prefs = Open(0);
+            FormPreference prefs = Preferences(0);
             Link(prefs, "LnkEditList");
             Until(() => Opened.Contains("/music/player?token="), "the upload editor");
             Assert.Contains("#page=UploadEditor&args=UploadEditor%7Cupload-editor%7C478", Opened);
@@ -77,7 +69,7 @@ namespace AriaGUI.Tests
         public void AutoSyncUploadsNewSongsAndSyncNowDoesWhenItIsOff()
         {
             SetUp(1);
-            FormPreference prefs = Open(1);
+            FormPreference prefs = Preferences(1);
             CheckBox auto = Get<CheckBox>(prefs, "ChkBxAutoMonitor");
             auto.Checked = true;
             Assert.True(CSettings.AutoSync);
@@ -104,7 +96,7 @@ namespace AriaGUI.Tests
         public void CheckingForUpdatesReportsUpToDateAvailableAndRequired()
         {
             SetUp(1);
-            FormPreference prefs = Open(1);
+            FormPreference prefs = Preferences(1);
             LatestVersion("1.0.0.0");
             Click(prefs, "BtnUpdate");
             Until(() => Saw("The miroVia service is up to date."), "the up to date box");
@@ -128,7 +120,7 @@ namespace AriaGUI.Tests
         {
             SetUp(2);
             CSettings.UseWMPLib = true;
-            FormPreference prefs = Open(1);
+            FormPreference prefs = Preferences(1);
             Reply = f => DialogResult.Cancel;
             Click(prefs, "BtnReset");
             Assert.True(Saw("This will delete all music in your library."));
@@ -148,7 +140,7 @@ namespace AriaGUI.Tests
         public void SigningOutAndInAgainFromTheAccountsTab()
         {
             SetUp(1);
-            FormPreference prefs = Open(2);
+            FormPreference prefs = Preferences(2);
             Assert.True(Get<Panel>(prefs, "PnlSignedIn").Visible);
             Click(prefs, "BtnSignout");
             Until(() => CSettings.NetStatus == NET_STATUS.SIGNED_OUT && Saw("You have signed out."), "the sign-out");
@@ -167,7 +159,7 @@ namespace AriaGUI.Tests
         public void TheDirectSyncBoxSetsWhetherToAsk()
         {
             SetUp(1);
-            FormPreference prefs = Open(1);
+            FormPreference prefs = Preferences(1);
             Assert.True(Get<CheckBox>(prefs, "ChkBxSync").Checked);
             Get<CheckBox>(prefs, "ChkBxSync").Checked = false;
             Assert.True(CSettings.DontAskSync);
