@@ -24,6 +24,7 @@ namespace AriaGUI.Tests
         protected FormSetup Setup;
         private readonly System.Windows.Forms.Timer watcher = new System.Windows.Forms.Timer();
         private readonly HashSet<Form> handled = new HashSet<Form>();
+        private readonly Dictionary<Form, string> balloons = new Dictionary<Form, string>();
 
         protected AppTest()
         {
@@ -71,9 +72,13 @@ namespace AriaGUI.Tests
             {
                 if (!f.Visible)
                     continue;
-                if (f.GetType().Name == "BalloonWindow" && handled.Add(f))
+                if (f.GetType().Name == "BalloonWindow")
                 {
-                    Seen.Add("balloon: " + f.Text);
+                    // one balloon window shows each tip in turn
+                    string shown;
+                    if (!balloons.TryGetValue(f, out shown) || shown != f.Text)
+                        Seen.Add("balloon: " + f.Text);
+                    balloons[f] = f.Text;
                 }
                 else if (f.Modal && handled.Add(f))
                 {
