@@ -17,8 +17,7 @@ namespace AriaGUI.Tests
         {
             SetUp(1);
             Pc("other-pc");
-            Until(() => CSettings.NetStatus == NET_STATUS.SIGNED_OUT, "the sign-out");
-            Assert.True(Saw("signed into this account on another computer"));
+            Until(() => CSettings.NetStatus == NET_STATUS.SIGNED_OUT && Saw("signed into this account on another computer"), "the sign-out");
             Assert.True(CUtility.IsPreferencesOpen);
 
             Seen.Clear();
@@ -39,8 +38,7 @@ namespace AriaGUI.Tests
             Assert.False(Saw("Sign Out Notice"));
 
             File.WriteAllText(Path.Combine(Service(EMAIL), "password"), "changed");
-            Until(() => CSettings.NetStatus == NET_STATUS.SIGNED_OUT, "the sign-out");
-            Assert.True(Saw("Your current login has expired."));
+            Until(() => CSettings.NetStatus == NET_STATUS.SIGNED_OUT && Saw("Your current login has expired."), "the sign-out");
         }
 
         [Fact]

@@ -30,7 +30,7 @@ namespace AriaGUI.Tests
             Assert.Equal(Status, Get<NotifyIcon>(Setup, "NtfyIcnMirovia").Text);
             Assert.True(GetMore.Available && GetMore.Enabled);
             Assert.Equal(2, Uploaded(EMAIL));
-            Assert.True(Saw("Your music is being uploaded."));
+            Until(() => Saw("Your music is being uploaded."), "the upload balloon");
         }
 
         [Fact]
