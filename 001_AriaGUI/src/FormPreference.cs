@@ -244,8 +244,8 @@ namespace AriaGUI
             string s_chrDriveLetter = String.Empty;
 
             // The dialog reopens until the user cancels or picks a path that starts with a letter
-            // a–z, or with the root "/" of a system without drive letters. For example, "D:\Music" gives "d" and is accepted, while a UNC path starting
-            // with '\' is rejected.
+            // a–z, or with the root "/" of a system without drive letters. For example, "D:\Music"
+            // gives "d" and is accepted, while a UNC path starting with '\' is rejected.
             do
             {
                 s_result = DlgBrowseMusicFolder.ShowDialog(); // open dialog box asking user for a folder
