@@ -251,8 +251,10 @@ namespace AriaStubs
             bool upload = true;
             while (true)
             {
-                int reason = Service.Reachable ? AccountProblem(Account) : 0;
-                bool online = Service.Reachable && reason == 0;
+                bool reachable = Service.Reachable;
+                string[] account = Account;
+                int reason = reachable ? AccountProblem(account) : 0;
+                bool online = reachable && reason == 0;
                 int state = online ? ONLINE : -reason;
                 if (state != posted)
                 {
@@ -261,7 +263,7 @@ namespace AriaStubs
                 }
                 if (online && upload)
                 {
-                    Upload(self, Account[0]);
+                    Upload(self, account[0]);
                     upload = false;
                 }
                 int woke = WaitHandle.WaitAny(new WaitHandle[] { self.Stopping, libraryChanged }, CHECK_MS);

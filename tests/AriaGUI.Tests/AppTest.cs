@@ -135,7 +135,7 @@ namespace AriaGUI.Tests
         protected static void Link(object owner, string name)
         {
             LinkLabel link = Get<LinkLabel>(owner, name);
-            owner.GetType().GetMethod(name.Replace("LnkMiroVia", "LnkMirovia") + "_LinkClicked", BindingFlags.Instance | BindingFlags.NonPublic)
+            owner.GetType().GetMethod(name + "_LinkClicked", BindingFlags.Instance | BindingFlags.NonPublic)
                 .Invoke(owner, new object[] { link, new LinkLabelLinkClickedEventArgs(link.Links[0]) });
         }
 
