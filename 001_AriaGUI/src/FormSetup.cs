@@ -277,16 +277,17 @@ namespace AriaGUI
                             case (int)WM_SIGN_IN_WPARAM.ALREADY_LOGIN:
                                 if (CAriaCoreApi.SignInEvent != null)
                                 {
+                                    // A failed sign-in leaves the program signed out, so it can be retried.
                                     // The LParam code is passed on as i_info. In OnSignInEvent,
                                     // 652 leads to the deauthorization prompt, and 1 to the
                                     // network-error box.
-                                    CAriaCoreApi.SignInEvent((CSettings.NetStatus = NET_STATUS.SIGNING_IN), m.LParam.ToInt32());
+                                    CAriaCoreApi.SignInEvent((CSettings.NetStatus = NET_STATUS.SIGNED_OUT), m.LParam.ToInt32());
                                 }
                                 break;
                             case (int)WM_SIGN_IN_WPARAM.NETWORK_ERROR:
                                 if (CAriaCoreApi.SignInEvent != null)
                                 {
-                                    CAriaCoreApi.SignInEvent((CSettings.NetStatus = NET_STATUS.SIGNING_IN), 1);
+                                    CAriaCoreApi.SignInEvent((CSettings.NetStatus = NET_STATUS.SIGNED_OUT), 1);
                                 }
                                 break;
                         }

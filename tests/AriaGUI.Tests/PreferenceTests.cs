@@ -156,6 +156,28 @@ namespace AriaGUI.Tests
         }
 
         [Fact]
+        public void AFailedSignInFromTheAccountsTabCanBeRetried()
+        {
+            SetUp(1);
+            FormPreference prefs = Preferences(2);
+            Click(prefs, "BtnSignout");
+            Until(() => CSettings.NetStatus == NET_STATUS.SIGNED_OUT && Saw("You have signed out."), "the sign-out");
+
+            Offline(true);
+            Click(prefs, "BtnSignIn");
+            Until(() => Saw("A network error has occured."), "the network error");
+            Offline(false);
+            Type(prefs, "TxtPassword", "wrong");
+            Click(prefs, "BtnSignIn");
+            Until(() => Saw("Sign in has failed."), "the failed sign-in");
+
+            Type(prefs, "TxtPassword", PASSWORD);
+            Click(prefs, "BtnSignIn");
+            Until(() => CSettings.NetStatus == NET_STATUS.ONLINE && Saw("You have successfully signed in."), "the sign-in");
+            Assert.Equal(EMAIL, Get<TextBox>(prefs, "TxtAccountName").Text);
+        }
+
+        [Fact]
         public void TheDirectSyncBoxSetsWhetherToAsk()
         {
             SetUp(1);
