@@ -577,7 +577,7 @@ namespace AriaGUI
             // 
             // DlgBrowseMusicFolder
             // 
-            this.DlgBrowseMusicFolder.RootFolder = System.Environment.SpecialFolder.DesktopDirectory;
+            this.DlgBrowseMusicFolder.RootFolder = System.Environment.SpecialFolder.Desktop;
             this.DlgBrowseMusicFolder.ShowNewFolderButton = false;
             // 
             // EPSignIn

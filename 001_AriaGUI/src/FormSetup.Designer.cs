@@ -564,7 +564,7 @@ namespace AriaGUI
             // 
             // DlgBrowseMusicFolder
             // 
-            this.DlgBrowseMusicFolder.RootFolder = System.Environment.SpecialFolder.DesktopDirectory;
+            this.DlgBrowseMusicFolder.RootFolder = System.Environment.SpecialFolder.Desktop;
             this.DlgBrowseMusicFolder.ShowNewFolderButton = false;
             // 
             // EPSignIn

@@ -144,6 +144,15 @@ namespace AriaGUI.Tests
             Get<TextBox>(owner, name).Text = text;
         }
 
+        /// <summary>
+        /// The entries under the top of a folder dialog's tree, as the user sees them.
+        /// </summary>
+        protected static string[] Entries(Form dialog)
+        {
+            TreeNode top = dialog.Controls.OfType<TreeView>().Single().Nodes[0];
+            return top.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
+        }
+
         protected static void Tick(Form dialog, string box)
         {
             Get<CheckBox>(dialog, box).Checked = !Get<CheckBox>(dialog, box).Checked;

@@ -41,8 +41,11 @@ namespace AriaGUI.Tests
             SetUp(1);
             FormPreference prefs = Preferences(0);
             string more = Songs("more", 2);
-            Reply = f => { Get<FolderBrowserDialog>(prefs, "DlgBrowseMusicFolder").SelectedPath = more; return DialogResult.OK; };
+            string[] entries = null;
+            Reply = f => { entries = Entries(f); Get<FolderBrowserDialog>(prefs, "DlgBrowseMusicFolder").SelectedPath = more; return DialogResult.OK; };
             Click(prefs, "BtnAddFolder");
+            Assert.Contains("My Computer", entries); // folders beyond the desktop can be chosen
+            Reply = f => DialogResult.OK;
             Assert.Equal(Path.Combine(Data, "music") + "|" + more, CSettings.MyLibPaths);
             Until(() => Uploaded(EMAIL) == 3, "the upload of the added folder, scanned 10 s on", 15000);
 

@@ -155,9 +155,11 @@ namespace AriaGUI.Tests
             Songs(Path.Combine("libraries", "wmp"), 1);
             FolderBrowserDialog dialog = Get<FolderBrowserDialog>(Setup, "DlgBrowseMusicFolder");
             int asked = 0;
-            Reply = f => { dialog.SelectedPath = ++asked == 1 ? @"\\server\music" : music; return DialogResult.OK; };
+            string[] entries = null;
+            Reply = f => { entries = Entries(f); dialog.SelectedPath = ++asked == 1 ? @"\\server\music" : music; return DialogResult.OK; };
             Click(Setup, "BtnAddFolder");
             Assert.Equal(2, asked);
+            Assert.Contains("My Computer", entries); // folders beyond the desktop can be chosen
             Assert.Equal(new object[] { music }, Get<ListBox>(Setup, "LstBxFolders").Items.Cast<object>());
             Get<CheckBox>(Setup, "ChkBxWMPSync").Checked = true;
 
