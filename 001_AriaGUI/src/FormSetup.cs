@@ -491,14 +491,14 @@ namespace AriaGUI
                         }
                         else if (CUtility.WasUploadEditorLinkClicked)
                         {
-                            CUtility.OpenLink("http://www.mirovia.example/music/player?" + sessionToken + "#page=UploadEditor&args=UploadEditor%7Cupload-editor%7C478");
+                            CUtility.OpenLink("https://www.mirovia.example/music/player?" + sessionToken + "#page=UploadEditor&args=UploadEditor%7Cupload-editor%7C478");
                             // The upload-editor link is one-shot. Clearing the flag sends the next
                             // manual open back to the default page.
                             CUtility.WasUploadEditorLinkClicked = false;
                         }
                         else
                         {
-                            CUtility.OpenLink("http://www.mirovia.example?" + sessionToken);
+                            CUtility.OpenLink("https://www.mirovia.example?" + sessionToken);
                         }
 
                         break;

@@ -63,7 +63,7 @@ namespace AriaGUI.Tests
             SetUp(1);
             FormPreference prefs = Preferences(0);
             Link(prefs, "LnkEditList");
-            Until(() => Opened.Contains("/music/player?token="), "the upload editor");
+            Until(() => Opened.Contains("https://www.mirovia.example/music/player?token="), "the upload editor");
             Assert.Contains("#page=UploadEditor&args=UploadEditor%7Cupload-editor%7C478", Opened);
             Assert.False(CUtility.WasUploadEditorLinkClicked);
         }

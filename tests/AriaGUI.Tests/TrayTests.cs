@@ -55,7 +55,7 @@ namespace AriaGUI.Tests
         {
             SetUp(1);
             Click(Setup, "MenuItemGotoMirovia");
-            Until(() => Opened.Contains("http://www.mirovia.example?token="), "the site with a token");
+            Until(() => Opened.Contains("https://www.mirovia.example?token="), "the site with a token");
 
             Offline(true);
             Click(Setup, "MenuItemGotoMirovia");
