@@ -66,10 +66,11 @@ namespace AriaGUI
             //
             // Add any constructor code after InitializeComponent(..) call
             //
-            IntPtr h_inst = Process.GetCurrentProcess().Handle;
+            IntPtr h_inst = Marshal.GetHINSTANCE(typeof(FormFolderBrowser).Module);
             IntPtr h_icon = IntPtr.Zero;
+            string sz_shell32 = Path.Combine(Environment.SystemDirectory, "shell32.dll");
 
-            h_icon = ExtractIcon(h_inst, @"c:\Windows\system32\shell32.dll", 34);
+            h_icon = ExtractIcon(h_inst, sz_shell32, 34);
             this.ImgLstIcons.Images.Add("Desktop", Icon.FromHandle(h_icon));
             this.TreeFileSystem.Nodes["NodeDesktop"].ImageKey = "Desktop";
             this.TreeFileSystem.Nodes["NodeDesktop"].SelectedImageKey = "Desktop";
@@ -80,14 +81,14 @@ namespace AriaGUI
             // state already matches it.
             this.TreeFileSystem.Nodes["NodeDesktop"].Checked = m_list_of_directories.Contains(this.TreeFileSystem.Nodes["NodeDesktop"].Tag.ToString());
 
-            h_icon = ExtractIcon(h_inst, @"c:\Windows\system32\shell32.dll", 126);
+            h_icon = ExtractIcon(h_inst, sz_shell32, 126);
             this.ImgLstIcons.Images.Add("Documents", Icon.FromHandle(h_icon));
             this.TreeFileSystem.Nodes["NodeDesktop"].Nodes["NodeDocuments"].ImageKey = "Documents";
             this.TreeFileSystem.Nodes["NodeDesktop"].Nodes["NodeDocuments"].SelectedImageKey = "Documents";
             this.TreeFileSystem.Nodes["NodeDesktop"].Nodes["NodeDocuments"].Tag = System.Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\";
             this.TreeFileSystem.Nodes["NodeDesktop"].Nodes["NodeDocuments"].Checked = m_list_of_directories.Contains(this.TreeFileSystem.Nodes["NodeDesktop"].Nodes["NodeDocuments"].Tag.ToString());
             
-            h_icon = ExtractIcon(h_inst, @"c:\Windows\system32\shell32.dll", 15);
+            h_icon = ExtractIcon(h_inst, sz_shell32, 15);
             this.ImgLstIcons.Images.Add("Computer", Icon.FromHandle(h_icon));
             this.TreeFileSystem.Nodes["NodeDesktop"].Nodes["NodeComputer"].ImageKey = "Computer";
             this.TreeFileSystem.Nodes["NodeDesktop"].Nodes["NodeComputer"].SelectedImageKey = "Computer";
@@ -98,13 +99,13 @@ namespace AriaGUI
 
             // The "FixedDrive", "Folder" and "OpenFolder" keys must exist before the drive loop
             // and AddDirectories use them.
-            h_icon = ExtractIcon(h_inst, @"c:\Windows\system32\shell32.dll", 8);
+            h_icon = ExtractIcon(h_inst, sz_shell32, 8);
             this.ImgLstIcons.Images.Add("FixedDrive", Icon.FromHandle(h_icon));
 
-            h_icon = ExtractIcon(h_inst, @"c:\Windows\system32\shell32.dll", 3);
+            h_icon = ExtractIcon(h_inst, sz_shell32, 3);
             this.ImgLstIcons.Images.Add("Folder", Icon.FromHandle(h_icon));
 
-            h_icon = ExtractIcon(h_inst, @"c:\Windows\system32\shell32.dll", 4);
+            h_icon = ExtractIcon(h_inst, sz_shell32, 4);
             this.ImgLstIcons.Images.Add("OpenFolder", Icon.FromHandle(h_icon));
 
             string[] drives = null;
@@ -180,7 +181,7 @@ namespace AriaGUI
 
                 foreach (string sz_dir in sz_directories)
                 {
-                    if (!parentNode.Nodes.ContainsKey(sz_dir))
+                    if (!parentNode.Nodes.ContainsKey(sz_dir + "\\"))
                     {
                         if(!AddIconFromDesktopIni(sz_dir, ref sz_key))
                         {
@@ -229,7 +230,7 @@ namespace AriaGUI
         /// </summary>
         private bool AddIconFromDesktopIni(string sz_directory, ref string sz_key)
         {
-            IntPtr h_inst = Process.GetCurrentProcess().Handle;
+            IntPtr h_inst = Marshal.GetHINSTANCE(typeof(FormFolderBrowser).Module);
 
             string sz_ini = Path.Combine(sz_directory, @"desktop.ini");
             string sz_icon_file = string.Empty;
