@@ -69,7 +69,7 @@ namespace AriaUSBLibrary
 
 		//http://msdn.microsoft.com/en-us/library/aa363244.aspx
 		[DllImport("user32.dll", SetLastError=true)]
-		protected static extern IntPtr     RegisterDeviceNotification(IntPtr hwnd, DeviceBroadcastInterface oInterface, UInt32 nFlags);
+		protected static extern IntPtr     RegisterDeviceNotification(IntPtr hwnd, ref DeviceBroadcastInterface oInterface, UInt32 nFlags);
 		
 		//http://msdn.microsoft.com/en-us/library/aa363431.aspx
 		[DllImport("user32.dll", SetLastError=true)]
@@ -171,7 +171,7 @@ namespace AriaUSBLibrary
 			oInterface.Reserved = 0;
 			// Returns IntPtr.Zero on failure; callers store the result without checking it, and
 			// GetLastError holds the reason because SetLastError is set.
-			return RegisterDeviceNotification(hWnd, oInterface, DEVICE_NOTIFY_WINDOW_HANDLE); 
+			return RegisterDeviceNotification(hWnd, ref oInterface, DEVICE_NOTIFY_WINDOW_HANDLE); 
 		}
 
 		//Deregister for device/hardware events

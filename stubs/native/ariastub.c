@@ -151,7 +151,7 @@ wchar16 *AriaCore_GetMessageTitle(void *core, int id)
     return out_string(call("GetMessageTitle", 2, args));
 }
 
-/* user32: the notification filter arrives by value, laid out as the packed managed struct */
+/* user32: the notification filter arrives by pointer, laid out as the packed managed struct */
 #pragma pack(push, 1)
 typedef struct {
     int32_t size;
@@ -162,9 +162,9 @@ typedef struct {
 } DeviceBroadcastInterface;
 #pragma pack(pop)
 
-void *RegisterDeviceNotification(void *window, DeviceBroadcastInterface filter, uint32_t flags)
+void *RegisterDeviceNotification(void *window, DeviceBroadcastInterface *filter, uint32_t flags)
 {
-    void *args[] = { &window, &filter.device_type };
+    void *args[] = { &window, &filter->device_type };
     (void)flags;
     return out_pointer(call("RegisterDeviceNotification", 2, args));
 }
