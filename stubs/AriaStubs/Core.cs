@@ -424,7 +424,11 @@ namespace AriaStubs
         internal bool StartMonitor()
         {
             if (monitor == null)
-                monitor = new Worker(Monitor);
+            {
+                // the songs as they are at the start, so that a change right after it is seen
+                string last = Snapshot();
+                monitor = new Worker(self => Monitor(self, last));
+            }
             return true;
         }
 
@@ -433,9 +437,8 @@ namespace AriaStubs
             Worker.Stop(ref monitor);
         }
 
-        private void Monitor(Worker self)
+        private void Monitor(Worker self, string last)
         {
-            string last = Snapshot();
             while (!self.Stopping.WaitOne(MONITOR_MS))
             {
                 string now = Snapshot();
