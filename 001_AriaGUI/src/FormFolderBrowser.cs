@@ -6,7 +6,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Security.Permissions;
 using System.Drawing;
-using System.Diagnostics;
 
 namespace AriaGUI
 {
