@@ -79,7 +79,7 @@ namespace AriaGUI
 
         // global common variables
         internal static StatusOnlineDelegate StatusOnlineEvent;
-        internal static StatusfflineDelegate StatusOfflineEvent;
+        internal static StatusOfflineDelegate StatusOfflineEvent;
         internal static StartSyncDelegate StartSyncEvent;
         internal static StopSyncDelegate StopSyncEvent;
         internal static StartCableSyncDelegate StartCableSyncEvent;
@@ -371,7 +371,7 @@ namespace AriaGUI
             {
                 // The flag is set before the request, because the reply
                 // (ARIAMSG_UPGRADE_CHECK_COMPLETE) may arrive as soon as the call returns.
-                CSettings.CheckingUpadate = true;
+                CSettings.CheckingUpdate = true;
                 AriaCore_AsyncUpgradeCheck(CSettings.AriaHandle, CSettings.WinProcHandle);
             }
         }

@@ -52,7 +52,7 @@ namespace AriaGUI
         }
         private static int mi_total_songs = 0;
 
-        internal static bool CheckingUpadate
+        internal static bool CheckingUpdate
         {
             get { return mb_checking_update; }
             set { mb_checking_update = value; }

@@ -48,7 +48,7 @@ namespace AriaGUI
     /// <summary>
     /// i_info carries the reason code for going offline.
     /// </summary>
-    internal delegate void StatusfflineDelegate(int i_info);
+    internal delegate void StatusOfflineDelegate(int i_info);
 
     internal delegate void StopCableSyncDelegate();
 

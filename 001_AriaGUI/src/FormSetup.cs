@@ -422,7 +422,7 @@ namespace AriaGUI
                                 switch (m.LParam.ToInt32())
                                 {
                                     case (int)WM_UPDATE_LPARAM.LATEST:
-                                        if (CSettings.CheckingUpadate)
+                                        if (CSettings.CheckingUpdate)
                                             if (DialogResult.OK == MessageBox.Show("Click OK to install the latest music Uploader.", "A new version is available", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk))
                                             {
                                                 CUtility.OpenLink(CAriaCoreApi.UpgradeURL());
@@ -440,7 +440,7 @@ namespace AriaGUI
                                 }
                                 break;
                             case (int)WM_UPDATE_WPARAM.NO_UPDATE:
-                                if (CSettings.CheckingUpadate)
+                                if (CSettings.CheckingUpdate)
                                     MessageBox.Show("The miroVia service is up to date.\nCurrent version: " + Assembly.GetExecutingAssembly().GetName().Version.ToString(), "Service is up to date", MessageBoxButtons.OK);
                                 break;
                         }
@@ -448,7 +448,7 @@ namespace AriaGUI
                         // This is cleared after every update reply. The "available" and "up to
                         // date" boxes therefore only appear for a check made while the flag was
                         // set; later replies stay silent.
-                        CSettings.CheckingUpadate = false;
+                        CSettings.CheckingUpdate = false;
                         break;
                     case WM_STORAGE:
                         switch (m.WParam.ToInt32())
@@ -632,7 +632,7 @@ namespace AriaGUI
                 CAriaCoreApi.SignInEvent += new SignInEventDelegate(OnSignInEvent);
                 CAriaCoreApi.RegisterEvent += new RegisterEventDelegate(OnRegisterEvent);
                 CAriaCoreApi.StatusOnlineEvent += new StatusOnlineDelegate(OnStatusOnline);
-                CAriaCoreApi.StatusOfflineEvent += new StatusfflineDelegate(OnStatusOffline);
+                CAriaCoreApi.StatusOfflineEvent += new StatusOfflineDelegate(OnStatusOffline);
                 CAriaCoreApi.StartSyncEvent += new StartSyncDelegate(OnStartSyncEvent);
                 CAriaCoreApi.StopSyncEvent += new StopSyncDelegate(OnStopSyncEvent);
                 CAriaCoreApi.StartCableSyncEvent += new StartCableSyncDelegate(OnStartCableSyncEvent);

@@ -58,7 +58,7 @@ namespace AriaGUI.Tests
                         f.SetValue(null, null);
             CSettings.NetStatus = NET_STATUS.SIGNED_OUT;
             CSettings.IsCoreInitialized = CSettings.IsDispatching = CSettings.IsScanning = CSettings.IsMonitoring = false;
-            CSettings.CheckingUpadate = CSettings.HasNotifiedUpload = CSettings.IsNewUser = false;
+            CSettings.CheckingUpdate = CSettings.HasNotifiedUpload = CSettings.IsNewUser = false;
             CSettings.KeepPreferences = true;
             CSettings.AriaHandle = CSettings.WinProcHandle = IntPtr.Zero;
             CSettings.AccountName = CSettings.Password = CSettings.AttemptAccountName = CSettings.AttemptPassword = String.Empty;
