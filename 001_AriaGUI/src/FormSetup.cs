@@ -43,15 +43,15 @@ namespace AriaGUI
         private const int WM_SONG_UPLOADED = 1282;
         private const int WM_STATUS = 1283;
         private const int WM_REGISTER = 1284;
-        private const int WM_CABLE_SYNC = 1285;
+        private const int WM_SYNC = 1285;
         private const int WM_SCAN = 1286;
         private const int WM_CHECK_UPDATE = 1287;
         private const int WM_STORAGE = 1288;
-        private const int WM_CLOSE_CONNECTION = 1289;
-        private const int WM_SETTING = 1290;
+        private const int WM_SESSION_TOKEN = 1289;
+        private const int WM_DEVICE_CONNECTION = 1290;
         private const int WM_CABLE_STATUS = 1291;
         private const int WM_SONG_SYNCHED = 1292;
-        private const int WM_magistreOver = 1293;
+        private const int WM_UNABLE_TO_UPLOAD_DB = 1293;
         private const int WM_MESSAGE = 1294;
         private const int WM_SCAN_PROGRESS = 1295;
         private const int WM_INDEX_UPLOAD_PROGRESS = 1296;
@@ -350,10 +350,10 @@ namespace AriaGUI
                                 break;
                         }
                         break;
-                    case WM_CABLE_SYNC:
+                    case WM_SYNC:
                         switch (m.WParam.ToInt32())
                         {
-                            case (int)WM_CABLE_SYNC_WPARAM.START:
+                            case (int)WM_SYNC_WPARAM.START:
                                 {
                                     if (CAriaCoreApi.StartSyncEvent != null)
                                     {
@@ -361,7 +361,7 @@ namespace AriaGUI
                                     }
                                     break;
                                 }
-                            case (int)WM_CABLE_SYNC_WPARAM.STOP:
+                            case (int)WM_SYNC_WPARAM.STOP:
                                 {
                                     if (CAriaCoreApi.StopSyncEvent != null)
                                     {
@@ -421,7 +421,7 @@ namespace AriaGUI
                             case (int)WM_UPDATE_WPARAM.UPDATE_AVAILABLE:
                                 switch (m.LParam.ToInt32())
                                 {
-                                    case (int)WM_UPDATE_LPARAM.LATEST:
+                                    case (int)WM_UPDATE_LPARAM.OPTIONAL:
                                         if (CSettings.CheckingUpdate)
                                             if (DialogResult.OK == MessageBox.Show("Click OK to install the latest music Uploader.", "A new version is available", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk))
                                             {
@@ -469,19 +469,19 @@ namespace AriaGUI
                         TxtSyncStatus.Text = m_sz_transfer_status + ": " + CSettings.UploadedSongs + " of " + CSettings.TotalSongs + " songs";
                         NtfyIcnMirovia.Text = TxtSyncStatus.Text;
                         break;
-                    case WM_CLOSE_CONNECTION:
-                        // Only a manual open fetches a session token. Timer and auto opens leave
-                        // it empty and land on the plain home page.
+                    case WM_SESSION_TOKEN:
+                        // Only a granted request gives a session token. After a network error or a
+                        // failure it stays empty and the plain home page opens.
                         String sessionToken = String.Empty;
 
                         switch (m.WParam.ToInt32())
                         {
-                            case (int)WM_CLOSE_WPARAM.SUCCESS_MANUAL_OPEN:
+                            case (int)WM_SESSION_TOKEN_WPARAM.SUCCESS:
                                 sessionToken = CAriaCoreApi.GetSessionToken();
                                 break;
-                            case (int)WM_CLOSE_WPARAM.SUCCESS_OPEN_TIMER:
+                            case (int)WM_SESSION_TOKEN_WPARAM.NETWORK_ERROR:
                                 break;
-                            case (int)WM_CLOSE_WPARAM.SUCCESS_AUTO_OPEN:
+                            case (int)WM_SESSION_TOKEN_WPARAM.FAIL:
                                 break;
                         }
 
@@ -502,22 +502,22 @@ namespace AriaGUI
                         }
 
                         break;
-                    case WM_SETTING:
+                    case WM_DEVICE_CONNECTION:
                         switch (m.WParam.ToInt32())
                         {
-                            case (int)WM_SETTING_WPARAM.DONT_ASK_AGAIN:
+                            case (int)WM_DEVICE_CONNECTION_WPARAM.DISCONNECTED:
                                 break;
 
-                            case (int)WM_SETTING_WPARAM.SESSION_TOKEN:
+                            case (int)WM_DEVICE_CONNECTION_WPARAM.CONNECTED:
                                 // Once DontAskSync is set, this branch does nothing: no dialog
                                 // appears and DoCableSync is not called from here.
                                 if (!CSettings.DontAskSync)
                                 {
-                                    FormConfirmChange confirmDearBuyUploadMore = new FormConfirmChange("Direct Sync copies music to the device in the original file format/quality (it will not take up miroVia cloud storage space). Syncing will stop when the storage limit assigned to miroVia has been reached. Continue?", "miroVia Direct Sync", "No", "Yes");
-                                    DialogResult userOption = confirmDearBuyUploadMore.ShowDialog();
+                                    FormConfirmChange confirmDirectSync = new FormConfirmChange("Direct Sync copies music to the device in the original file format/quality (it will not take up miroVia cloud storage space). Syncing will stop when the storage limit assigned to miroVia has been reached. Continue?", "miroVia Direct Sync", "No", "Yes");
+                                    DialogResult userOption = confirmDirectSync.ShowDialog();
                                     // The dialog's checkbox is stored whichever button was
                                     // pressed.
-                                    CSettings.DontAskSync = confirmDearBuyUploadMore.DontAsk;
+                                    CSettings.DontAskSync = confirmDirectSync.DontAsk;
 
                                     if (userOption == DialogResult.OK)
                                     {
@@ -583,7 +583,7 @@ namespace AriaGUI
                             CUtility.SongSynchedEvent(m.WParam.ToInt32(), m.LParam.ToInt32());
                         }
                         break;
-                    case WM_magistreOver:
+                    case WM_UNABLE_TO_UPLOAD_DB:
                         FormError errorForm = new FormError();
                         errorForm.ShowDialog();
                         break;

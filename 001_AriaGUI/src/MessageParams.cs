@@ -24,7 +24,7 @@ namespace AriaGUI
         ONLINE = CAriaCoreApi.ARIA_APP_ONLINE
     }
 
-    internal enum WM_CABLE_SYNC_WPARAM
+    internal enum WM_SYNC_WPARAM
     {
         STOP = CAriaCoreApi.ARIA_NOT_SYNCING,
         START = CAriaCoreApi.ARIA_SYNCING
@@ -44,7 +44,7 @@ namespace AriaGUI
 
     internal enum WM_UPDATE_LPARAM
     {
-        LATEST = CAriaCoreApi.ARIA_OPTIONAL_UPGRADE,
+        OPTIONAL = CAriaCoreApi.ARIA_OPTIONAL_UPGRADE,
         REQUIRED = CAriaCoreApi.ARIA_FORCE_UPGRADE
     }
 
@@ -54,17 +54,17 @@ namespace AriaGUI
         FULL = CAriaCoreApi.ARIA_ACCOUNT_STORAGE_FULL
     }
 
-    internal enum WM_CLOSE_WPARAM
+    internal enum WM_SESSION_TOKEN_WPARAM
     {
-        SUCCESS_MANUAL_OPEN = CAriaCoreApi.ARIA_SESSION_TOKEN_SUCCEED,
-        SUCCESS_OPEN_TIMER = CAriaCoreApi.ARIA_SESSION_TOKEN_NETWORK_ERROR,
-        SUCCESS_AUTO_OPEN = CAriaCoreApi.ARIA_SESSION_TOKEN_APP_FAIL
+        SUCCESS = CAriaCoreApi.ARIA_SESSION_TOKEN_SUCCEED,
+        NETWORK_ERROR = CAriaCoreApi.ARIA_SESSION_TOKEN_NETWORK_ERROR,
+        FAIL = CAriaCoreApi.ARIA_SESSION_TOKEN_APP_FAIL
     }
 
-    internal enum WM_SETTING_WPARAM
+    internal enum WM_DEVICE_CONNECTION_WPARAM
     {
-        DONT_ASK_AGAIN = CAriaCoreApi.ARIA_DEVICE_DISCONNECTED,
-        SESSION_TOKEN = CAriaCoreApi.ARIA_DEVICE_CONNECTED
+        DISCONNECTED = CAriaCoreApi.ARIA_DEVICE_DISCONNECTED,
+        CONNECTED = CAriaCoreApi.ARIA_DEVICE_CONNECTED
     }
 
     internal enum WM_CABLE_STATUS_WPARAM
