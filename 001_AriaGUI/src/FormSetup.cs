@@ -36,28 +36,28 @@ namespace AriaGUI
         private bool mb_show_signin_balloon = true;
 
         /// <summary>
-        /// Private window messages in the WM_USER range (from 1024 up). For example, 1281 is
-        /// WM_USER + 257.
+        /// The core's window messages, ARIAMSG_BASE (0x500, above WM_USER) plus 1 to 16, by
+        /// what this window does with them.
         /// </summary>
-        private const int WM_SIGN_IN = 1281;
-        private const int WM_SONG_UPLOADED = 1282;
-        private const int WM_STATUS = 1283;
-        private const int WM_REGISTER = 1284;
-        private const int WM_SYNC = 1285;
-        private const int WM_SCAN = 1286;
-        private const int WM_CHECK_UPDATE = 1287;
-        private const int WM_STORAGE = 1288;
-        private const int WM_SESSION_TOKEN = 1289;
-        private const int WM_DEVICE_CONNECTION = 1290;
-        private const int WM_CABLE_STATUS = 1291;
-        private const int WM_SONG_SYNCHED = 1292;
-        private const int WM_UNABLE_TO_UPLOAD_DB = 1293;
-        private const int WM_MESSAGE = 1294;
-        private const int WM_SCAN_PROGRESS = 1295;
-        private const int WM_INDEX_UPLOAD_PROGRESS = 1296;
+        private const int WM_SIGN_IN = CAriaCoreApi.ARIAMSG_SIGN_IN_COMPLETE;
+        private const int WM_SONG_UPLOADED = CAriaCoreApi.ARIAMSG_SONG_UPLOADED;
+        private const int WM_STATUS = CAriaCoreApi.ARIAMSG_ONLINE_STATUS_CHANGE;
+        private const int WM_REGISTER = CAriaCoreApi.ARIAMSG_REG_COMPLETE;
+        private const int WM_SYNC = CAriaCoreApi.ARIAMSG_SYNC_STATUS_CHANGE;
+        private const int WM_SCAN = CAriaCoreApi.ARIAMSG_SCAN_STATUS_CHANGE;
+        private const int WM_CHECK_UPDATE = CAriaCoreApi.ARIAMSG_UPGRADE_CHECK_COMPLETE;
+        private const int WM_STORAGE = CAriaCoreApi.ARIAMSG_ACCOUNT_STORAGE_STATUS;
+        private const int WM_SESSION_TOKEN = CAriaCoreApi.ARIAMSG_SESSION_TOKEN_REQUEST_COMPLETE;
+        private const int WM_DEVICE_CONNECTION = CAriaCoreApi.ARIAMSG_ARIA_DEVICE_CONNECTION_STATUS;
+        private const int WM_CABLE_STATUS = CAriaCoreApi.ARIAMSG_CABLE_SYNC_STATUS;
+        private const int WM_SONG_SYNCHED = CAriaCoreApi.ARIAMSG_CABLE_SYNC_PROGRESS;
+        private const int WM_UNABLE_TO_UPLOAD_DB = CAriaCoreApi.ARIAMSG_UNABLE_TO_UPLOAD_DB;
+        private const int WM_MESSAGE = CAriaCoreApi.ARIAMSG_MESSAGE_BOX;
+        private const int WM_SCAN_PROGRESS = CAriaCoreApi.ARIAMSG_SCAN_PROGRESS;
+        private const int WM_INDEX_UPLOAD_PROGRESS = CAriaCoreApi.ARIAMSG_INDEX_UPLOADING;
 
-        private const int ARIA_WS_LOGOUT = 626;
-        private const int ARIA_WS_LOGOUT_OTHER_AGENT = 665;
+        private const int ARIA_WS_LOGOUT = CAriaCoreApi.ARIA_STATUS_INVALID_HASH;
+        private const int ARIA_WS_LOGOUT_OTHER_AGENT = CAriaCoreApi.ARIA_STATUS_ACCOUNT_HIJACKED;
 
         // icon icon_thread
         private Thread SynchronizeIconThread;
@@ -287,7 +287,7 @@ namespace AriaGUI
                             case (int)WM_SIGN_IN_WPARAM.NETWORK_ERROR:
                                 if (CAriaCoreApi.SignInEvent != null)
                                 {
-                                    CAriaCoreApi.SignInEvent((CSettings.NetStatus = NET_STATUS.SIGNED_OUT), 1);
+                                    CAriaCoreApi.SignInEvent((CSettings.NetStatus = NET_STATUS.SIGNED_OUT), CAriaCoreApi.ARIA_SIGNIN_NETWORK_ERROR);
                                 }
                                 break;
                         }
@@ -310,7 +310,7 @@ namespace AriaGUI
                             case (int)WM_REGISTER_WPARAM.NETWORK_ERROR:
                                 if (CAriaCoreApi.RegisterEvent != null)
                                 {
-                                    CAriaCoreApi.RegisterEvent((CSettings.NetStatus = NET_STATUS.SIGNING_IN), 1);
+                                    CAriaCoreApi.RegisterEvent((CSettings.NetStatus = NET_STATUS.SIGNING_IN), CAriaCoreApi.ARIA_REG_NETWORK_ERROR);
                                 }
                                 break;
                         }
@@ -1046,7 +1046,7 @@ namespace AriaGUI
             }
             else
             {
-                if (i_info == 1)
+                if (i_info == CAriaCoreApi.ARIA_REG_NETWORK_ERROR)
                 {
                     MessageBox.Show("A network error has occured.\nPlease try again.",
                                     "Registration",
@@ -1103,14 +1103,14 @@ namespace AriaGUI
             }
             else
             {
-                if (i_info == 1)
+                if (i_info == CAriaCoreApi.ARIA_SIGNIN_NETWORK_ERROR)
                 {
                     MessageBox.Show("A network error has occured.\nPlease try again.",
                                     "Sign In",
                                     MessageBoxButtons.OK,
                                     MessageBoxIcon.Warning);
                 }
-                else if (i_info == 652)
+                else if (i_info == CAriaCoreApi.ARIA_STATUS_ACCOUNT_PAIRED_TO_OTHER_PC)
                 {
                     if (DialogResult.OK == MessageBox.Show("Only one PC can be associated with an miroVia account.\n\nThe previous PC will be deauthorized from this account. All previous data will be removed from the server. Do you wish to continue?", "Deauthorization Warning", MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation))
                     {
