@@ -44,10 +44,10 @@ namespace AriaUSBLibrary
         private static string GetDevicePath(IntPtr hInfoSet, ref DeviceInterfaceData oInterface)
         {
             // Determine the required buffer-size for the device interface details.
-            uint uiSize = (uint)0L;
+            uint uiSize = 0;
             // First call will always fail because we're passing a NULL pointer and 
             // a zero buffer size.
-            if (!SetupDiGetDeviceInterfaceDetail(hInfoSet, ref oInterface, IntPtr.Zero, (uint)0L, ref uiSize, IntPtr.Zero))
+            if (!SetupDiGetDeviceInterfaceDetail(hInfoSet, ref oInterface, IntPtr.Zero, 0, ref uiSize, IntPtr.Zero))
             {
                 DeviceInterfaceDetailData oDetailData = new DeviceInterfaceDetailData();
                 oDetailData.Size = 5;
@@ -74,7 +74,7 @@ namespace AriaUSBLibrary
                  */
                 null,						
                 IntPtr.Zero, 
-                18u	
+                DIGCF_DEVICEINTERFACE | DIGCF_PRESENT
                 );
                 
             try
