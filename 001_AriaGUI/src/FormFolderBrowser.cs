@@ -135,7 +135,7 @@ namespace AriaGUI
                     }
                 }
             }
-            catch (System.Exception exc) { }
+            catch (System.Exception) { }
 
             // Must follow the setup above, which finds this node by its designer name before the
             // rename.
@@ -199,7 +199,7 @@ namespace AriaGUI
                     }
                 }
             }
-            catch (System.Exception exc) { }
+            catch (System.Exception) { }
         }
 
         /// <summary>
@@ -212,8 +212,6 @@ namespace AriaGUI
                 return true;
 
             SHFILEINFO shinfo = new SHFILEINFO(); 
-            IntPtr h_imgsmall = IntPtr.Zero; 
-            IntPtr h_imglarge = IntPtr.Zero;
 
             SHGetFileInfo(sz_directory, 0, ref shinfo, (uint)System.Runtime.InteropServices.Marshal.SizeOf(shinfo), SHGFI_ICON);
 
@@ -258,7 +256,7 @@ namespace AriaGUI
                     }
                 }
             }
-            catch(Exception exc) { return false;}
+            catch(Exception) { return false;}
 
             if (sz_icon_file == string.Empty || sz_icon_index == string.Empty)
                 return false;
@@ -294,7 +292,7 @@ namespace AriaGUI
             {
                 n_icon_index = int.Parse(sz_arr[1].Trim());
             }
-            catch (Exception exc) { return false; }
+            catch (Exception) { return false; }
 
             sz_key = sz_icon_file + "_" + n_icon_index.ToString();
 
@@ -305,7 +303,7 @@ namespace AriaGUI
             {
                 this.ImgLstIcons.Images.Add(sz_key, Icon.FromHandle(ExtractIcon(h_inst, sz_icon_file, n_icon_index)));
             }
-            catch (System.Exception exc) { return false; }
+            catch (System.Exception) { return false; }
 
             return true;
         }
