@@ -61,4 +61,9 @@ namespace AriaGUI
     internal delegate void StopScanTimerDelegate();
 
     internal delegate void StopSyncDelegate();
+
+    /// <summary>
+    /// Takes no arguments and returns nothing, so callers get no creation result.
+    /// </summary>
+    internal delegate void CreateAccountDelegate();
 }
