@@ -511,7 +511,7 @@ namespace AriaGUI
 
         private void ResetLibrary()
         {
-            // stop really annoying annoying sync annoyances
+            // stop scanning and monitoring while the library is reset
 
             if (CUtility.StopScanTimerEvent != null) { CUtility.StopScanTimerEvent(); }
             if (CUtility.StopMonitorTimerEvent != null) { CUtility.StopMonitorTimerEvent(); }

@@ -59,7 +59,7 @@ namespace AriaGUI
         private const int ARIA_WS_LOGOUT = CAriaCoreApi.ARIA_STATUS_INVALID_HASH;
         private const int ARIA_WS_LOGOUT_OTHER_AGENT = CAriaCoreApi.ARIA_STATUS_ACCOUNT_HIJACKED;
 
-        // icon icon_thread
+        // the thread that animates the tray icon
         private Thread SynchronizeIconThread;
         bool mb_terminating;
         bool mb_forced_update;
@@ -77,7 +77,7 @@ namespace AriaGUI
 
             this.Text = TITLE;
  
-            // start icon icon_thread
+            // start the icon thread
             SynchronizeIconThread = new Thread(new ThreadStart(FlashNotificationIcon));
 
             // The icon thread starts here, before the window handle exists. It only draws through
@@ -148,7 +148,7 @@ namespace AriaGUI
                 this.BeginInvoke(d, new object[] { icon });
                 return;
             }
-            // this is executed on self icon_thread
+            // this is executed on the thread that owns the handle
             if(NtfyIcnMirovia != null)
                 NtfyIcnMirovia.Icon = icon;
         }
