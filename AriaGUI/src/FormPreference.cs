@@ -487,8 +487,8 @@ namespace AriaGUI
             if (CSettings.DontAskReset)
             {
                 ResetLibrary();
-                // Index 0 is TabLibrary, which now shows the emptied folder list.
-                TabCtrlPreference.SelectedIndex = 0;
+                // The library tab now shows the emptied folder list.
+                TabCtrlPreference.SelectedTab = TabLibrary;
             }
             else
             {
@@ -500,7 +500,7 @@ namespace AriaGUI
                 if (s_result == DialogResult.OK)
                 {
                     ResetLibrary();
-                    TabCtrlPreference.SelectedIndex = 0;
+                    TabCtrlPreference.SelectedTab = TabLibrary;
                 }
             }
         }
@@ -583,9 +583,7 @@ namespace AriaGUI
 
         private void OnSignOutEvent()
         {
-            // Index 2 is TabAccounts, by the order the designer adds the tabs: Library, Settings,
-            // Accounts.
-            TabCtrlPreference.SelectedTab = TabCtrlPreference.TabPages[2]; // show account tab page
+            TabCtrlPreference.SelectedTab = TabAccounts; // show account tab page
             PnlSignedOut.Visible = true;
             PnlSignedIn.Visible = false;
             // Stored credentials are preferred. The attempted ones are used only when the stored
